@@ -23,7 +23,8 @@ public class Fadeout : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (EnNegro)
+        // A request to leave stops the fade-in, so the two never cancel out.
+        if (EnNegro && !apagar)
         {
             Color color = N.color;
             if (color.a > 0)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// A crew member walking a loop of waypoints. Once muerto is set it is thrown off and destroyed 6
