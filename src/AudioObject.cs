@@ -14,9 +14,9 @@ public class AudioObject : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This looks up the parent Hamsters every frame, and once muerto is set the clip restarts
-        // on each frame until the object is destroyed.
-        if (GetComponentInParent<Hamsters>().muerto) 
+        // This looks up the parent Hamsters every frame. Once muerto is set the clip plays, and one
+        // already playing runs on, until the object is destroyed.
+        if (GetComponentInParent<Hamsters>().muerto && !MusicSource.isPlaying) 
         { 
         MusicSource.Play();
         }

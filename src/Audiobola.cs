@@ -14,9 +14,8 @@ public class Audiobola : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Play is called again every frame while any energy is held, so the clip restarts from the
-        // start each frame instead of running on.
-        if (Nave.totalEnergy > 0) { 
+        // The clip plays while any energy is held; one already playing runs on.
+        if (Nave.totalEnergy > 0 && !MusicSource.isPlaying) { 
         MusicSource.Play();
             }
     }
