@@ -104,7 +104,7 @@ public static class Escenas
 
         var personaje = Objeto("Personaje", new Vector3(-2, 0, 3));
         personaje.AddComponent<CharacterController>();
-        personaje.AddComponent<Player>().speed = 3;
+        personaje.AddComponent<Player>();
 
         Esfera(Objeto("ZonaDeGuerra", Vector3.zero, null, "ZonaDeGuerra"), 14, true);
 

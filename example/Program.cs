@@ -43,7 +43,8 @@ public static class Program
         }
     }
 
-    // The time, the scene, the fade and, in the level, the ship, the crew, the enemies and both players.
+    // The time, the scene, the fade and, in the level, the ship, the crew, the enemies, both players
+    // and the character.
     static string Estado()
     {
         var estado = $"t={Time.time:F2} scene={Engine.scene} alpha={GameObject.Find("FadeOut").GetComponent<Fadeout>().N.color.a:F2}";
@@ -51,6 +52,7 @@ public static class Program
         if (nave == null) return estado;
         return estado + $" hull={nave.resistencia} energy={Nave.totalEnergy} tiempoRestante={nave.tiempoRestante:F1}"
             + $" crew={GameObject.FindGameObjectsWithTag("Hamster").Length} enemies={GameObject.FindGameObjectsWithTag("Enemigo").Length}"
-            + $" p1={GameObject.Find("Jugador1").transform.position} p2={GameObject.Find("Jugador2").transform.position}";
+            + $" p1={GameObject.Find("Jugador1").transform.position} p2={GameObject.Find("Jugador2").transform.position}"
+            + $" personaje={GameObject.Find("Personaje").transform.position}";
     }
 }

@@ -50,7 +50,7 @@ public class Nave : MonoBehaviour
         }
 
         // Losing is checked before winning, so a ship out of hull does not win on the same frame.
-        if (resistencia < 0)
+        if (resistencia <= 0)
         {
             GameObject.Find("FadeOut").GetComponent<Fadeout>().apagar = true;
             if (GameObject.Find("FadeOut").GetComponent<Fadeout>().salir)

@@ -5,7 +5,7 @@ public class Player : MonoBehaviour
     /// <summary>
     /// speed is multiplied by the axis input and then by deltaTime.
     /// </summary>
-    public float speed = 600000000;
+    public float speed = 3f;
     public float jumpSpeed = 8;
     public float gravity = 20.0f;
     public float rotateSpeed = 9f;
@@ -40,6 +40,6 @@ public class Player : MonoBehaviour
         moveDirection.y -= gravity * Time.deltaTime;
         controller.Move(moveDirection * Time.deltaTime);
         // Turning reads the same horizontal axis that is used for strafing.
-        transform.Rotate(0, Input.GetAxis("Horizontal"), 0);
+        transform.Rotate(0, Input.GetAxis("Horizontal") * rotateSpeed, 0);
     }
 }

@@ -28,9 +28,9 @@ public class Playeraux : MonoBehaviour
         {
             rb.velocity = new Vector3(Input.GetAxis("Horizontal" + indice)*speed, rb.velocity.y, Input.GetAxis("Vertical" + indice)*speed);
             
-            // This relies on the vertical velocity being small. A falling body with zero
-            // horizontal input does not reach this line.
-            transform.rotation = Quaternion.LookRotation(rb.velocity);
+            // Only the horizontal velocity turns the player, so falling or jumping does not tilt
+            // it. A falling body with zero horizontal input does not reach this line.
+            transform.rotation = Quaternion.LookRotation(new Vector3(rb.velocity.x, 0, rb.velocity.z));
             if (A!= null) 
             {
                 A.SetTrigger("Camina");
