@@ -26,8 +26,7 @@ public class Fadeout : MonoBehaviour
         // A request to leave stops the fade-in, so the two never cancel out.
         if (EnNegro && !apagar)
         {
-            Color color = N.color;
-            if (color.a > 0)
+            if (N.color.a > 0)
             {
                 // Alpha can drop just below 0 on the last step. EnNegro clears on the next frame.
                 N.color = new Vector4(N.color.r, N.color.g, N.color.b, N.color.a - vel * Time.deltaTime);
@@ -38,9 +37,8 @@ public class Fadeout : MonoBehaviour
         if (apagar)
         {
 
-            Color color = N.color;
             // salir is set only on the frame after alpha reaches 1, and it is never cleared.
-            if (color.a < 1)
+            if (N.color.a < 1)
             {
                 N.color = new Vector4(N.color.r, N.color.g, N.color.b, N.color.a + vel * Time.deltaTime);
 

@@ -38,8 +38,7 @@ public class Hamsters : MonoBehaviour
             }
             else indice = 0;
         }
-        Vector3 objetivo;
-        objetivo = new Vector3(puntos[indice].position.x, transform.position.y, puntos[indice].position.z);
+        Vector3 objetivo = new Vector3(puntos[indice].position.x, transform.position.y, puntos[indice].position.z);
         // The velocity is normalized, so speed is velMov whatever the distance.
         r.velocity = ((objetivo - transform.position).normalized )* velMov ;
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(puntos[indice].position - transform.position), velRot);

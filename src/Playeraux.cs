@@ -51,10 +51,9 @@ public class Playeraux : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 position = transform.position;
         // The respawn effect is triggered 100 units before the teleport, so the particles are
         // already showing when the player reappears.
-        if (position.y < valorMinY+100) {
+        if (transform.position.y < valorMinY+100) {
             GameObject.Find("Respawn").GetComponent<Respaw>().activo = true;
 
         }

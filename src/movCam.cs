@@ -56,8 +56,7 @@ public class movCam : MonoBehaviour
                 x = intensidad * Time.deltaTime * 0.2f;
             }
             else { x = -intensidad * Time.deltaTime * 0.2f; }
-            Vector3 Posicion = new Vector3(posINI.x + x, posINI.y, posINI.z);
-            transform.localPosition = Posicion;
+            transform.localPosition = new Vector3(posINI.x + x, posINI.y, posINI.z);
             ciclo++;
 
 
