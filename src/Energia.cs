@@ -12,9 +12,9 @@ public class Energia : MonoBehaviour
     float tiempoA;
     public string indice;
 
-    private void OnTriggerEnter(Collider bola_der)
+    private void OnTriggerEnter(Collider c)
     {
-        if (bola_der.name == "bola_der")
+        if (c.name == "bola_der")
         {
             // Entering the ball resets the ship's timer, and while it stays fresh, tiempoRestante
             // keeps dropping.
@@ -25,18 +25,18 @@ public class Energia : MonoBehaviour
 
     }
 
-    private void OnTriggerStay(Collider bola_der)
+    private void OnTriggerStay(Collider c)
     {
-        if (bola_der.name == "bola_der")
+        if (c.name == "bola_der")
         {
             enbola = true;
 
         }
     }
 
-    private void OnTriggerExit(Collider bola_der)
+    private void OnTriggerExit(Collider c)
     {
-        if (bola_der.name == "bola_der")
+        if (c.name == "bola_der")
         {
             enbola = false;
         }

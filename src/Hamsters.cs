@@ -17,7 +17,7 @@ public class Hamsters : MonoBehaviour
 
     public bool muerto;
     public GameObject Humo;
-    bool aux;
+    bool lanzado;
     // Start is called before the first frame update
     void Start()
     {
@@ -44,11 +44,11 @@ public class Hamsters : MonoBehaviour
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(puntos[indice].position - transform.position), velRot);
         }
         else 
-        { if (!aux) {
+        { if (!lanzado) {
                 r.velocity = (transform.up+transform.right) * velMov * 2;
                 Destroy(this.gameObject, 6);
                 Humo.SetActive(true);
-                aux = true;
+                lanzado = true;
             }
         
         }

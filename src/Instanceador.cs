@@ -36,10 +36,10 @@ public class Instanceador : MonoBehaviour
         if (Time.time - ultimoEnemigo > frecuenciaEnemigo)
         {
             Transform punto;
-            // Random.Range with ints excludes the upper bound, so aux is 0–5 and the default case
+            // Random.Range with ints excludes the upper bound, so numPunto is 0–5 and the default case
             // never runs.
-            int aux = Random.Range(0, 6);
-            switch (aux) { 
+            int numPunto = Random.Range(0, 6);
+            switch (numPunto) { 
             
                 case 0:
                     punto = punto1;
