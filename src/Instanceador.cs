@@ -27,10 +27,8 @@ public class Instanceador : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The interval shrinks by one second across the level. With a start of 2 and
-        // tiempoRestante 500 it is 1, and at 0 it is 2−1=1 minus the full second... more
-        // precisely, it falls from the start value toward one second less. This assumes the
-        // starting time is 500.
+        // The interval shrinks by one second across the level: with a start of 2 it is 2 at
+        // tiempoRestante 500 and 1 at 0. This assumes the starting time is 500.
         frecuenciaEnemigo = frecuenciaInicial - (1 - (GameObject.Find("Nave").GetComponent<Nave>().tiempoRestante / 500)); 
 
         if (Time.time - ultimoEnemigo > frecuenciaEnemigo)
