@@ -34,8 +34,8 @@ public class Instanceador : MonoBehaviour
         if (Time.time - ultimoEnemigo > frecuenciaEnemigo)
         {
             Transform punto;
-            // Random.Range with ints excludes the upper bound, so numPunto is 0–5 and the default case
-            // never runs.
+            // Random.Range with ints excludes the upper bound, so numPunto is 0–5 and the default
+            // case never runs.
             int numPunto = Random.Range(0, 6);
             switch (numPunto) { 
             
